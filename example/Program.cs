@@ -23,6 +23,7 @@ namespace Solvinor.Presentation.Example
 			main.Text = "HoverTip example";
 			main.Controls.Add(button);
 			Application.Run(main);
+			tip.Dispose();
 		}
 	}
 }

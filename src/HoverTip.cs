@@ -4,7 +4,7 @@ using System.Drawing;            //for Point
 
 namespace Solvinor.Presentation
 {
-	public class HoverTip
+	public class HoverTip : IDisposable
 	{
 		private bool _show;
 		private string _text = "";
@@ -65,6 +65,15 @@ namespace Solvinor.Presentation
 		{
 			get  { return _form; }
 		}          
+
+		/// <summary>
+		/// Stops the timer and releases it and the form.
+		/// </summary>
+		public void Dispose()
+		{
+			_showTimer.Dispose();
+			_form.Dispose();
+		}
 
 		private void _showTimer_Tick(object sender, EventArgs e)
 		{
